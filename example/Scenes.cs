@@ -56,7 +56,9 @@ public static class Scenes
         race.finishPanel = Inactive("finishPanel");
         race.crashPanel = Inactive("crashPanel");
         race.musicBg = Add<AudioSource>("musicBg").gameObject;
-        race.gameOver = Add<AudioSource>("gameOver").gameObject;
+        var gameOverSound = Add<AudioSource>("gameOver");
+        gameOverSound.enabled = false;
+        race.gameOver = gameOverSound.gameObject;
         race.Levels = new[] { new GameObject("Level1"), new GameObject("Level2"), new GameObject("Level3") };
         race.checkPoint = new[] { At("checkPoint", 0, 0, 0), At("checkPoint", 100, 0, 0), At("checkPoint", 200, 0, 0) };
         race.checkPoint1 = new[] { At("checkPoint1", 10, 0, 5), At("checkPoint1", 110, 0, 5), At("checkPoint1", 210, 0, 5) };
