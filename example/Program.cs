@@ -35,7 +35,7 @@ public static class Program
             foreach (var pickup in new[] { "coins1", "coins2", "timeBonus" })
                 GameObject.Find(pickup)?.SendMessage("OnTriggerEnter", car);
             Play(3);
-            Show("lap " + lap + ", pickups taken", race, line);
+            Show("pickups taken", race, line);
             line.SendMessage("OnTriggerEnter", car);
             Play(FrameSeconds);
             Show("line crossed", race, line);
