@@ -140,12 +140,13 @@ public static class Scenes
     }
 
     /// <summary>
-    /// A coin or time bonus on the track, shown by its renderer.
+    /// A coin or time bonus on the track, shown by its renderer, with its trigger collider.
     /// </summary>
     static GameObject Pickup(string name, float x)
     {
         var pickup = At(name, x, 0, 0);
         pickup.AddComponent<Renderer>();
+        pickup.AddComponent<Collider>();
         return pickup;
     }
 }

@@ -29,8 +29,9 @@ public class CoinGet : MonoBehaviour
             // count.
             NewBehaviourScript1.score = NewBehaviourScript1.score + 10;
             // Hiding the renderer instead of destroying now keeps the object alive so the
-            // coroutine can run its one second delay.
+            // coroutine can run its one second delay; the collider goes off so it scores once.
             gameObject.renderer.enabled = false;
+            gameObject.collider.enabled = false;
             temp = Instantiate(effect, transform.position, Quaternion.identity) as GameObject;
             StartCoroutine("off");
         }

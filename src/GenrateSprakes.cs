@@ -31,16 +31,16 @@ public class GenrateSprakes : MonoBehaviour
             ContactPoint contact = collision.contacts[0];
             Quaternion rot = Quaternion.FromToRotation(Vector3.up, contact.normal);
             Vector3 pos = contact.point;
-            // temp holds only the latest spark, so a second hit within a second leaves the earlier
-            // spark undestroyed.
             temp = Instantiate(sparks, new Vector3(pos.x, pos.y, pos.z), Quaternion.identity) as GameObject;
             StartCoroutine("off");
         }
     }
     IEnumerator off()
     {
+        // Each run keeps its own spark, since temp moves on to the next hit's.
+        GameObject spark = temp;
         yield return new WaitForSeconds(1);
-        Destroy(temp);
+        Destroy(spark);
         StopCoroutine("timerCount");
     }
 }

@@ -30,18 +30,17 @@ public class MotorAnimation : MonoBehaviour {
             x = Input.acceleration.x;
         }
 
-        // Right needs more than 0.1 but left reacts to any negative value; values from 0 up to 0.1
-        // that are not exactly 0 keep the current clip.
+        // Either side needs more than 0.1; anything nearer 0 plays the idle clip.
         if (x > 0.1f)
         {
             player.animation.CrossFade(animations.right.name, 0.5f);
         }
-       else if (x < 0)
+       else if (x < -0.1f)
         {
             player.animation.CrossFade(animations.left.name, 0.5f);
         }
        
-       else if(x == 0f)
+       else
         {
             player.animation.CrossFade(animations.idel.name, 0.5f);
             up = 0;

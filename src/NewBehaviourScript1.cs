@@ -143,8 +143,7 @@ public class NewBehaviourScript1 : MonoBehaviour {
         UIEventListener.Get(soundonBtn).onClick += this.OnButtonClk;
         UIEventListener.Get(reset).onClick += this.OnButtonClk;
         level.text = "Level " + coding.levelClicked.ToString();
-        // times keeps the starting 80 and is what postStarData rates; baseTime is the live
-        // countdown.
+        // times keeps the starting 80; baseTime is the live countdown.
         times = baseTime;
         StartCoroutine("timerCount");
     }
@@ -261,10 +260,12 @@ public class NewBehaviourScript1 : MonoBehaviour {
             splitOptions = option.Split(splitOption);
             Debug.Log(splitOptions.Length);
         }
-        float time = times;
+        // The time taken, rated below against the time left.
+        float time = Time.timeSinceLevelLoad;
         int tempTime = Mathf.RoundToInt(time);
         string star = string.Empty;
-        // Random.Range with ints excludes the max, so these per-level stars are always 1 or 2.
+        // Random.Range with ints excludes the max, so these per-level stars are 1 or 2 until the
+        // rating below replaces this level's.
         star += Random.Range(1, 3);
         if (coding.levelClicked == 1)
         {
@@ -303,8 +304,8 @@ public class NewBehaviourScript1 : MonoBehaviour {
             PlayerPrefs.SetInt("l9star", Random.Range(1, 3));
         }
 
-        // Rating against baseTime, e.g. with baseTime 40: times 80 gives 1 star, 20 to 39 gives 2,
-        // 14 to 19 gives 3; any other value keeps the random digit.
+        // Rating the time taken against the time left, e.g. with 40 left: 40 or more taken gives 1
+        // star, 20 to 39 gives 2, less gives 3.
         if (tempTime >= NewBehaviourScript1.baseTime)
         {
             star = "1";
@@ -313,10 +314,11 @@ public class NewBehaviourScript1 : MonoBehaviour {
         {
             star = "2";
         }
-        else if (((tempTime * 3) >= NewBehaviourScript1.baseTime) && ((tempTime * 2) < NewBehaviourScript1.baseTime))
+        else if ((tempTime * 2) < NewBehaviourScript1.baseTime)
         {
             star = "3";
         }
+        PlayerPrefs.SetInt("l" + coding.levelClicked + "star", int.Parse(star));
         
         string result = string.Empty;
         for (int index = 0; index < splitOptions.Length; index ++)
@@ -355,7 +357,8 @@ public class NewBehaviourScript1 : MonoBehaviour {
 
         }
 
-        else
+        // Once the race is over, finish or time over, the music stays off.
+        else if (oh == 0 && !TimeOver)
         {
             musicBg.GetComponent<AudioSource>().enabled = true;
         }
@@ -378,7 +381,7 @@ public class NewBehaviourScript1 : MonoBehaviour {
                     PlayerPrefs.SetFloat("hscore", x);
                     PlayerPrefs.SetInt("FirstTime", 1);
                 }
-                else if (PlayerPrefs.GetFloat("hscore") < PlayerPrefs.GetFloat("hscore2"))
+                else
                 {
                     PlayerPrefs.SetFloat("hscore", x);
                 }
@@ -386,7 +389,7 @@ public class NewBehaviourScript1 : MonoBehaviour {
             postStarData();
             oh = 1;
             level.text = "Level " + coding.levelClicked.ToString();          
-            PlayerPrefs.SetInt("level", coding.levelClicked + 1);
+            PlayerPrefs.SetInt("level", Mathf.Max(PlayerPrefs.GetInt("level"), coding.levelClicked + 1));
             Debug.Log("Code worked ");
 
             if (PlayerPrefs.GetInt("snd") == 0)
@@ -464,6 +467,7 @@ public class NewBehaviourScript1 : MonoBehaviour {
             crashPanel.SetActive(true);
             PlayerPrefs.SetInt("crash", 0);
             PlayerPrefs.SetInt("doits", 0);
+            TimeOver = true;
             StopCoroutine("timerCount");
             Time.timeScale = 0;
             Reset();

@@ -29,9 +29,9 @@ public class TimeGet : MonoBehaviour
             // Writes the static countdown directly, so the next timerCount tick shows the extra
             // time.
             NewBehaviourScript1.baseTime = NewBehaviourScript1.baseTime + 25;
-            // Only the renderer is hidden, so the trigger stays live during the one second delay
-            // and can award again.
+            // The renderer and the collider go off, so it awards once during the one second delay.
             gameObject.renderer.enabled = false;
+            gameObject.collider.enabled = false;
             temp = Instantiate(effect, transform.position, Quaternion.identity) as GameObject;
             StartCoroutine("off");
         }

@@ -37,8 +37,7 @@ public class cube3 : MonoBehaviour
 		if (other.gameObject.tag == "Player")
 		{
 			PatterCheck.pattern3 = true;
-			// Quaternion.y is a component of the rotation quaternion, not an angle in degrees.
-			cube3.angle = base.transform.localRotation.y;
+			cube3.angle = base.transform.localRotation.eulerAngles.y;
 		}
 	}
 

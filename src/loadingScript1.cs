@@ -81,8 +81,7 @@ public class loadingScript1 : MonoBehaviour {
     }
     IEnumerator timerCount2()
     {
-        // Runs once per start: the coroutine reads progress a single time and then ends, it does
-        // not loop.
+        // Reads progress once a frame, restarting itself below until activation is allowed.
         ratestuff = async.progress;
 
         // With activation held, Unity's progress stops at 0.9, so 0.9 means loading is done apart
@@ -99,6 +98,7 @@ public class loadingScript1 : MonoBehaviour {
         }
 
         yield return new WaitForSeconds(0.00f);
+        StartCoroutine("timerCount2");
     }
 
     void onAdOpened(){

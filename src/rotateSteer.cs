@@ -121,6 +121,7 @@ public class rotateSteer : MonoBehaviour
 		}else {
 			wheelAngle = 0;
 			wheelAngleScaledToOne = 0.0f;
+			PlayerPrefs.SetFloat("ster", wheelAngleScaledToOne);
 			doSteeringWidgetRotation();
 			isReset = true;
 		}

@@ -66,6 +66,8 @@ public class JobTests : SceneTest
         Assert.Equal("loadingPage", Application.loadedLevelName);
         Engine.Frame(FrameSeconds);
         Assert.Equal(1, Time.timeScale);
+        Assert.Equal("loadingPage", Application.loadedLevelName);
+        Engine.Frame(FrameSeconds);
         Assert.Equal("gameScene", Application.loadedLevelName);
     }
 
@@ -170,18 +172,24 @@ public class JobTests : SceneTest
     {
         var race = Race(4);
         NewBehaviourScript1.score = 50;
+        Play(45);
         CrossLine(3);
         Assert.Equal("Level 4 Complete", race.lvltxt.text);
         Assert.Equal("5", race.Coins.text);
-        Assert.Equal("Your Time is 79", race.BestTime.text);
-        Assert.Equal(79, PlayerPrefs.GetFloat("hscore"));
+        Assert.Equal("Your Time is 34", race.BestTime.text);
+        Assert.Equal(34, PlayerPrefs.GetFloat("hscore"));
         Assert.Equal("|||1|||||", PlayerPrefs.GetString("starData"));
-        Assert.InRange(PlayerPrefs.GetInt("l4star"), 1, 2);
+        Assert.Equal(1, PlayerPrefs.GetInt("l4star"));
         Assert.Equal(5, PlayerPrefs.GetInt("level"));
         Assert.True(race.finishPanel.activeSelf);
         Assert.True(race.NextBtn.activeSelf);
         Assert.False(race.ReloadBtn.activeSelf);
         Assert.Equal(0, Time.timeScale);
+
+        // Replaying an earlier level keeps the later one unlocked.
+        Race(2);
+        CrossLine(2);
+        Assert.Equal(5, PlayerPrefs.GetInt("level"));
     }
 
     [Fact]
@@ -203,14 +211,14 @@ public class JobTests : SceneTest
         Click(race.NextBtn);
         Engine.Frame(FrameSeconds);
         Assert.Equal("loadingPage", Application.loadedLevelName);
-        Play(0.5f);
+        Play(0.75f);
         race = Script<NewBehaviourScript1>("race");
         Assert.Equal("Level 5", race.level.text);
 
         Click(race.MoreGames);
         Assert.StartsWith("market://", Application.urlOpened);
         Click(race.ReloadBtn);
-        Play(0.75f);
+        Play(1);
         race = Script<NewBehaviourScript1>("race");
         Assert.Equal("Level 5", race.level.text);
         Click(race.MainMenuBtn);
@@ -223,6 +231,7 @@ public class JobTests : SceneTest
     {
         Race(1);
         var coin = GameObject.Find("coins1");
+        Touch("coins1");
         Touch("coins1");
         Assert.Equal(10, NewBehaviourScript1.score);
         Assert.False(coin.renderer.enabled);
@@ -270,7 +279,9 @@ public class JobTests : SceneTest
     public void CheckpointMovesTheRespawnPointAndFlagsTheWrongWay()
     {
         var race = Race(1);
+        GameObject.Find("31").transform.rotation = Quaternion.Euler(0, 90, 0);
         PassCheckpoint("31");
+        Assert.Equal(90, cube3.angle, 3);
         Assert.True(cube3.wrongWay);
         Assert.Equal(GameObject.Find("31").transform.position, Script<PatterCheck>("ptChk").lastPoint.transform.position);
         Engine.Frame(FrameSeconds);
@@ -312,7 +323,7 @@ public class JobTests : SceneTest
         Race(1);
         var animation = GameObject.Find("rider").GetComponent<Animation>();
         Input.axes["Horizontal"] = -1;
-        foreach (var (tilt, clip) in new[] { (0.5f, "right"), (-0.2f, "left"), (0f, "idel") })
+        foreach (var (tilt, clip) in new[] { (0.5f, "right"), (-0.2f, "left"), (0.05f, "idel") })
         {
             Input.acceleration = new Vector3(tilt, 0, 0);
             Engine.Frame(FrameSeconds);
@@ -333,6 +344,7 @@ public class JobTests : SceneTest
         Play(0.5f);
         Assert.Equal(Quaternion.identity, wheel.transform.rotation);
         Assert.Equal(0, wheel.GetComponent<rotateSteer>().wheelAngleScaledToOne);
+        Assert.Equal(0, PlayerPrefs.GetFloat("ster"));
     }
 
     [Fact]

@@ -23,34 +23,35 @@ public class RuleTests : SceneTest
     }
 
     [Theory]
-    [InlineData(80, "1")]
-    [InlineData(160, "2")]
-    [InlineData(240, "3")]
-    [InlineData(241, "12")]
-    public void StarsRateTheStartingTimeAgainstTheTimeLeft(int timeLeft, string stars)
+    [InlineData(45, "1")]
+    [InlineData(30, "2")]
+    [InlineData(10, "3")]
+    public void StarsRateTheTimeTakenAgainstTheTimeLeftForBothStores(int seconds, string star)
     {
         Race(1);
         CrossLine(1);
-        NewBehaviourScript1.baseTime = timeLeft;
+        Play(seconds);
         CrossLine(1);
-        var star = PlayerPrefs.GetString("starData").Split('|')[0];
-        Assert.True(star.Length == 1 && stars.Contains(star), star);
+        Assert.Equal(star, PlayerPrefs.GetString("starData").Split('|')[0]);
+        Assert.Equal(star, PlayerPrefs.GetInt("l1star").ToString());
     }
 
     [Fact]
     public void StarDataKeepsTheOtherLevelsEntries()
     {
         Race(3);
+        Play(45);
         CrossLine(2);
         Assert.Equal("||1||||||", PlayerPrefs.GetString("starData"));
         PlayerPrefs.SetString("starData", "3|3|3|3|3|3|3|3|3");
         Race(3);
+        Play(45);
         CrossLine(2);
         Assert.Equal("3|3|1|3|3|3|3|3|3", PlayerPrefs.GetString("starData"));
     }
 
     [Fact]
-    public void BestTimeIsWrittenOnTheFirstFinishAndNotLoweredAfter()
+    public void BestTimeIsWrittenOnTheFirstFinishAndRaisedOnlyByABetterOne()
     {
         Race(1);
         NewBehaviourScript1.baseTime = 70;
@@ -60,6 +61,10 @@ public class RuleTests : SceneTest
         NewBehaviourScript1.baseTime = 60;
         CrossLine(2);
         Assert.Equal(70, PlayerPrefs.GetFloat("hscore"));
+        Race(1);
+        NewBehaviourScript1.baseTime = 75;
+        CrossLine(2);
+        Assert.Equal(75, PlayerPrefs.GetFloat("hscore"));
     }
 
     [Fact]
@@ -120,16 +125,16 @@ public class RuleTests : SceneTest
     }
 
     [Fact]
-    public void RiderKeepsItsClipForSmallRightSteeringAndLeansOnlyInGameModeZero()
+    public void RiderNeedsMoreThanATenthToLeanAndLeansOnlyInGameModeZero()
     {
         Race(1);
         var animation = GameObject.Find("rider").GetComponent<Animation>();
-        foreach (var (axis, gameMode) in new[] { (0.5f, 0), (0.1f, 0), (-1f, 1) })
+        foreach (var (axis, gameMode, clip) in new[] { (0.5f, 0, "right"), (0.1f, 0, "idel"), (-1f, 1, "idel") })
         {
             PlayerPrefs.SetInt("GameMode", gameMode);
             Input.axes["Horizontal"] = axis;
             Engine.Frame(FrameSeconds);
-            Assert.True(animation.IsPlaying("right"));
+            Assert.True(animation.IsPlaying(clip));
         }
     }
 

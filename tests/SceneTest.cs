@@ -45,7 +45,7 @@ public abstract class SceneTest
     {
         coding.levelClicked = level;
         Load("loadingPage");
-        Engine.Frame(FrameSeconds);
+        Play(2 * FrameSeconds);
         return Script<NewBehaviourScript1>("race");
     }
 
@@ -66,11 +66,13 @@ public abstract class SceneTest
     }
 
     /// <summary>
-    /// The car's collider entering (or leaving) the named trigger.
+    /// The car's collider entering (or leaving) the named trigger, unless its collider is off.
     /// </summary>
     protected static void Touch(string name, string message = "OnTriggerEnter")
     {
-        GameObject.Find(name).SendMessage(message, GameObject.Find("car").GetComponent<Collider>());
+        var trigger = GameObject.Find(name);
+        if (trigger.collider == null || trigger.collider.enabled)
+            trigger.SendMessage(message, GameObject.Find("car").GetComponent<Collider>());
     }
 
     protected static void CrossLine(int times)
