@@ -26,12 +26,9 @@ public class GenrateSprakes : MonoBehaviour
     {
         if (collision.gameObject.tag == "Player")
         {
-            // Only the first contact is used; its normal is computed into rot, but the spark is
-            // spawned unrotated.
+            // Only the first contact is used, and the spark is spawned there unrotated.
             ContactPoint contact = collision.contacts[0];
-            Quaternion rot = Quaternion.FromToRotation(Vector3.up, contact.normal);
-            Vector3 pos = contact.point;
-            temp = Instantiate(sparks, new Vector3(pos.x, pos.y, pos.z), Quaternion.identity) as GameObject;
+            temp = Instantiate(sparks, contact.point, Quaternion.identity) as GameObject;
             StartCoroutine("off");
         }
     }

@@ -85,7 +85,7 @@ public class NewBehaviourScript1 : MonoBehaviour {
             Levels[0].SetActive(true);
             Levels[1].SetActive(false);
             Levels[2].SetActive(false);
-            car.transform.localPosition = new Vector3(checkPoint[0].transform.localPosition.x, checkPoint[0].transform.localPosition.y, checkPoint[0].transform.localPosition.z);
+            car.transform.localPosition = checkPoint[0].transform.localPosition;
             car.transform.rotation = Quaternion.Euler(0, 88.10825f, 0);
         }
         if (coding.levelClicked == 2 || coding.levelClicked == 5 || coding.levelClicked == 8)
@@ -95,7 +95,7 @@ public class NewBehaviourScript1 : MonoBehaviour {
             Levels[0].SetActive(false);
             Levels[1].SetActive(true);
             Levels[2].SetActive(false);
-            car.transform.localPosition = new Vector3(checkPoint[1].transform.localPosition.x, checkPoint[1].transform.localPosition.y, checkPoint[1].transform.localPosition.z);
+            car.transform.localPosition = checkPoint[1].transform.localPosition;
             car.transform.rotation = Quaternion.Euler(0, 20, 0);
         }
         if (coding.levelClicked == 3 || coding.levelClicked == 6 || coding.levelClicked == 9)
@@ -105,7 +105,7 @@ public class NewBehaviourScript1 : MonoBehaviour {
             Levels[0].SetActive(false);
             Levels[1].SetActive(false);
             Levels[2].SetActive(true);
-            car.transform.localPosition = new Vector3(checkPoint[2].transform.localPosition.x, checkPoint[2].transform.localPosition.y, checkPoint[2].transform.localPosition.z);
+            car.transform.localPosition = checkPoint[2].transform.localPosition;
             car.transform.rotation = Quaternion.Euler(0, 91, 0);
         }
         cointxt.text = "0";
@@ -156,17 +156,17 @@ public class NewBehaviourScript1 : MonoBehaviour {
         Debug.Log("value is reset");
         if (coding.levelClicked == 1 || coding.levelClicked == 4 || coding.levelClicked == 7)
         {
-            car.transform.localPosition = new Vector3(checkPoint1[0].transform.localPosition.x, checkPoint1[0].transform.localPosition.y, checkPoint1[0].transform.localPosition.z);
+            car.transform.localPosition = checkPoint1[0].transform.localPosition;
             car.transform.rotation = Quaternion.Euler(0, 88.1f, 0);
         }
         if (coding.levelClicked == 2 || coding.levelClicked == 5 || coding.levelClicked == 8)
         {
-            car.transform.localPosition = new Vector3(checkPoint1[1].transform.localPosition.x, checkPoint1[1].transform.localPosition.y, checkPoint1[1].transform.localPosition.z);
+            car.transform.localPosition = checkPoint1[1].transform.localPosition;
             car.transform.rotation = Quaternion.Euler(0, 20, 0);
         }
         if (coding.levelClicked == 3 || coding.levelClicked == 6 || coding.levelClicked == 9)
         {
-            car.transform.localPosition = new Vector3(checkPoint1[2].transform.localPosition.x, checkPoint1[2].transform.localPosition.y, checkPoint1[2].transform.localPosition.z);
+            car.transform.localPosition = checkPoint1[2].transform.localPosition;
             car.transform.rotation = Quaternion.Euler(0, 91, 0);
         }
     }

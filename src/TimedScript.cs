@@ -20,7 +20,7 @@ public class TimedScript : MonoBehaviour
     }
     void Update()
     {
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         // Time.time counts from app start, not scene start; Update keeps calling LoadLevel until
         // the scene changes.
         if (Time.time > SplashTime)

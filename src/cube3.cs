@@ -52,7 +52,7 @@ public class cube3 : MonoBehaviour
 			PatterCheck.pattern2 = true;
 			PatterCheck.pattern3 = false;
 			// Copies this checkpoint's position so a respawn lands here.
-			this.ptChk.GetComponent<PatterCheck>().lastPoint.transform.position = new Vector3(base.gameObject.transform.position.x, base.gameObject.transform.position.y, base.gameObject.transform.position.z);
+			this.ptChk.GetComponent<PatterCheck>().lastPoint.transform.position = base.gameObject.transform.position;
 		}
 	}
 

@@ -63,7 +63,7 @@ public class rotateSteer : MonoBehaviour
 		float angle = Vector2.Angle(Vector2.up, new Vector3(UICamera.lastTouchPosition.x - wheelCenter.x, UICamera.lastTouchPosition.y - wheelCenter.y, 0));
 
 		// Touches within 5 pixels of the centre are ignored, since the angle swings wildly there.
-		if(Vector2.Distance(new Vector2(UICamera.lastTouchPosition.x,UICamera.lastTouchPosition.y),new Vector2(wheelCenter.x,wheelCenter.y)) > 5)
+		if(Vector2.Distance(UICamera.lastTouchPosition, wheelCenter) > 5)
 		{
 			if (UICamera.lastTouchPosition.x > wheelCenter.x)
 				wheelAngle -= (angle - wheelOldAngle);

@@ -295,7 +295,7 @@ public class JobTests : SceneTest
         var hit = new Collision
         {
             gameObject = GameObject.Find("car"),
-            contacts = new[] { new ContactPoint { point = new Vector3(1, 2, 3), normal = Vector3.up }, new ContactPoint() },
+            contacts = new[] { new ContactPoint { point = new Vector3(1, 2, 3) }, new ContactPoint() },
         };
         GameObject.Find("wall").SendMessage("OnCollisionEnter", hit);
         Assert.Equal(new Vector3(1, 2, 3), GameObject.Find("sparks(Clone)").transform.position);
