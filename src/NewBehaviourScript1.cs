@@ -52,9 +52,9 @@ public class NewBehaviourScript1 : MonoBehaviour {
     int x1;
     public GameObject[] Levels;
     public GameObject[] checkPoint1;
-    int oh = 0;
-    AdmobVNTIS x;
-    AdmobVNTIS_Interstitial y;
+    int finished = 0;
+    AdmobVNTIS admob;
+    AdmobVNTIS_Interstitial admobInterstitial;
     int margin = 400;
 
     // Use this for initialization
@@ -111,7 +111,7 @@ public class NewBehaviourScript1 : MonoBehaviour {
         cointxt.text = "0";
         // Reset also sets comp to 0; it is then set to 2 further below.
         PlayerPrefs.SetInt("score", 0);
-        oh = 0;
+        finished = 0;
         if (PlayerPrefs.GetInt("snd") == 0)
         {
 
@@ -125,11 +125,11 @@ public class NewBehaviourScript1 : MonoBehaviour {
             soundonBtn.SetActive(true);
             soundoffBtn.SetActive(false);
         }
-        // The ad object is only looked up on Android, so x stays null in the editor.
+        // The ad object is only looked up on Android, so admob stays null in the editor.
         if(Application.platform == RuntimePlatform.Android)
         {
-            x = (AdmobVNTIS)GameObject.Find("AdmobVNTISObject").GetComponent("AdmobVNTIS");
-            x.showBanner();
+            admob = (AdmobVNTIS)GameObject.Find("AdmobVNTISObject").GetComponent("AdmobVNTIS");
+            admob.showBanner();
         }
         PlayerPrefs.SetInt("comp", 2);
         UIEventListener.Get(pauseBtn).onClick += this.OnButtonClk;
@@ -358,36 +358,37 @@ public class NewBehaviourScript1 : MonoBehaviour {
         }
 
         // Once the race is over, finish or time over, the music stays off.
-        else if (oh == 0 && !TimeOver)
+        else if (finished == 0 && !TimeOver)
         {
             musicBg.GetComponent<AudioSource>().enabled = true;
         }
-        // oh makes the finish handling run once; it is set to 1 below and only Start clears it.
-        if (gamefinishScripts.comp && oh == 0)
+        // finished makes the finish handling run once; it is set to 1 below and only Start clears
+        // it.
+        if (gamefinishScripts.comp && finished == 0)
         {
             // The displayed and saved time is the remaining countdown, not elapsed time.
-            float x = baseTime;
+            float timeLeft = baseTime;
 	      lvltxt.text = "Level " + coding.levelClicked.ToString() + " Complete";
             Coins.text = string.Empty + score / 10;
-            BestTime.text = "Your Time is " + x.ToString();
+            BestTime.text = "Your Time is " + timeLeft.ToString();
             StopAllCoroutines();
             // hscore is compared as a float, so its first write happens when the saved value is
             // still 0.
-            if (PlayerPrefs.GetFloat("hscore") < x)
+            if (PlayerPrefs.GetFloat("hscore") < timeLeft)
             {
                 if (PlayerPrefs.GetInt("FirstTime") == 0)
                 {
-                    PlayerPrefs.SetFloat("hscore2", x);
-                    PlayerPrefs.SetFloat("hscore", x);
+                    PlayerPrefs.SetFloat("hscore2", timeLeft);
+                    PlayerPrefs.SetFloat("hscore", timeLeft);
                     PlayerPrefs.SetInt("FirstTime", 1);
                 }
                 else
                 {
-                    PlayerPrefs.SetFloat("hscore", x);
+                    PlayerPrefs.SetFloat("hscore", timeLeft);
                 }
             }
             postStarData();
-            oh = 1;
+            finished = 1;
             level.text = "Level " + coding.levelClicked.ToString();          
             PlayerPrefs.SetInt("level", Mathf.Max(PlayerPrefs.GetInt("level"), coding.levelClicked + 1));
             Debug.Log("Code worked ");

@@ -66,10 +66,10 @@ public class cube3 : MonoBehaviour
 				// not set pattern2.
 				if (PatterCheck.pattern1)
 				{
-					if (this.h == 0)
+					if (this.passedRightWay == 0)
 					{
 						cube3.nowreset = true;
-						this.h = 1;
+						this.passedRightWay = 1;
 					}
 					Debug.Log("right way");
 					if (base.gameObject.name == "33")
@@ -113,7 +113,7 @@ public class cube3 : MonoBehaviour
 
 	public static bool nowreset;
 
-	private int h;
+	private int passedRightWay;
 
 	public static bool wrongWay = false;
 }

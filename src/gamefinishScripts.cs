@@ -9,7 +9,7 @@ public class gamefinishScripts : MonoBehaviour
 {
 	private void Start()
 	{
-		this.h = 0;
+		this.crossed = 0;
 		this.lappopup.text = string.Empty;
 		gamefinishScripts.comp = false;
 		gamefinishScripts.lap = 0;
@@ -27,11 +27,11 @@ public class gamefinishScripts : MonoBehaviour
 		{
 			// The first crossing swaps to the second coin group; later crossings leave both groups
 			// active.
-			if (this.h == 0)
+			if (this.crossed == 0)
 			{
 				this.coins2.SetActive(true);
 				this.coins1.SetActive(false);
-				this.h = 1;
+				this.crossed = 1;
 			}
 			else
 			{
@@ -115,7 +115,7 @@ public class gamefinishScripts : MonoBehaviour
 
 	public GameObject coins2;
 
-	private int h;
+	private int crossed;
 
 	public UILabel lapstxt;
 }

@@ -8,7 +8,7 @@ public class loadingScript1 : MonoBehaviour {
     int curTime;
     AsyncOperation async;
     int foo, time;
-    float ratestuff;
+    float progress;
     int start = 1, valuemax = 5;
     void Start()
     {
@@ -30,39 +30,39 @@ public class loadingScript1 : MonoBehaviour {
         }
 
 
-        if (ratestuff >= 0.00f && ratestuff <= 0.1f) 
+        if (progress >= 0.00f && progress <= 0.1f) 
 		{
 			foo++;
 		}
-		if (ratestuff >= 0.11f && ratestuff <= 0.2f) 
+		if (progress >= 0.11f && progress <= 0.2f) 
 		{
 			foo++;	
 		}
-		if (ratestuff >= 0.21f && ratestuff <= 0.3f) 
+		if (progress >= 0.21f && progress <= 0.3f) 
 		{
 			foo++;
 		}
-		if (ratestuff >= 0.31f && ratestuff <= 0.4f) 
+		if (progress >= 0.31f && progress <= 0.4f) 
 		{
 			foo++;
 		}
-		if (ratestuff >= 0.41f && ratestuff <= 0.5f) 
+		if (progress >= 0.41f && progress <= 0.5f) 
 		{
 			foo++;
 		}
-		if (ratestuff >= 0.51f && ratestuff <= 0.6f) 
+		if (progress >= 0.51f && progress <= 0.6f) 
 		{
 			foo++;
 		}
-		if (ratestuff >= 0.61f && ratestuff <= 0.7f) 
+		if (progress >= 0.61f && progress <= 0.7f) 
 		{
 			foo++;
 		}
-		if (ratestuff >= 0.71f && ratestuff <= 0.8f) 
+		if (progress >= 0.71f && progress <= 0.8f) 
 		{
 			foo++;
 		}
-		if (ratestuff >= 0.81f && ratestuff <= 0.89f) 
+		if (progress >= 0.81f && progress <= 0.89f) 
 		{
 			foo++;
 		}
@@ -82,11 +82,11 @@ public class loadingScript1 : MonoBehaviour {
     IEnumerator timerCount2()
     {
         // Reads progress once a frame, restarting itself below until activation is allowed.
-        ratestuff = async.progress;
+        progress = async.progress;
 
         // With activation held, Unity's progress stops at 0.9, so 0.9 means loading is done apart
         // from the switch.
-        if (ratestuff >= 0.9f && ratestuff < 1.00f)
+        if (progress >= 0.9f && progress < 1.00f)
         {
             async.allowSceneActivation = true;
             StopCoroutine("timerCount2");
