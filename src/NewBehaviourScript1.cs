@@ -256,13 +256,11 @@ public class NewBehaviourScript1 : MonoBehaviour {
         option = PlayerPrefs.GetString("starData");
         if (option != string.Empty)
         {
-            char[] splitOption = "|".ToCharArray();
-            splitOptions = option.Split(splitOption);
+            splitOptions = option.Split('|');
             Debug.Log(splitOptions.Length);
         }
         // The time taken, rated below against the time left.
-        float time = Time.timeSinceLevelLoad;
-        int tempTime = Mathf.RoundToInt(time);
+        int tempTime = Mathf.RoundToInt(Time.timeSinceLevelLoad);
         string star = string.Empty;
         // Random.Range with ints excludes the max, so these per-level stars are 1 or 2 until the
         // rating below replaces this level's.
