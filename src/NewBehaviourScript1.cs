@@ -360,8 +360,7 @@ public class NewBehaviourScript1 : MonoBehaviour {
         {
             musicBg.GetComponent<AudioSource>().enabled = true;
         }
-        // finished makes the finish handling run once; it is set to 1 below and only Start clears
-        // it.
+        // finished makes the finish handling run once: set to 1 below, cleared only by Start.
         if (gamefinishScripts.comp && finished == 0)
         {
             // The displayed and saved time is the remaining countdown, not elapsed time.
